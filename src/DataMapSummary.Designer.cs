@@ -70,7 +70,7 @@ namespace ELBETO.UniversalProgrammer.ReaderConfig.DataMapper
                 this.lbldf3.Visible = this.lblStart3.Visible = this.lblLength3.Visible = false;
 
             this.lblCardType.Text = ELBETO.UniversalProgrammer.Core.ConfigCard.DataMap.GetCardTypeFriendlyName(Map.CardType);
-            if (Map.CardType == Core.ConfigCard.CardType.CORALIZED_DESFIRE || Map.CardType == Core.ConfigCard.CardType.DESFIRE)
+            if (Map.CardType == Core.ConfigCard.CardType.MifareDESFireEV1_8K || Map.CardType == Core.ConfigCard.CardType.MifareDESFireEV1_2K)
                 this.lblAppID.Text = Map.AID.ToString("X6");
             else
                 this.lblAppID.Text = Map.AID.ToString("X4");
@@ -80,14 +80,14 @@ namespace ELBETO.UniversalProgrammer.ReaderConfig.DataMapper
             this.lblETX.Text = ELBETO.UniversalProgrammer.Core.ConfigCard.DataMap.GetTransmissionBitTypeShortFriendlyName(Map.ETXBitType);
             switch (Map.CardType)
             {
-                case ELBETO.UniversalProgrammer.Core.ConfigCard.CardType.MIFARE_1K:
-                case ELBETO.UniversalProgrammer.Core.ConfigCard.CardType.MIFARE_4K:
+                case ELBETO.UniversalProgrammer.Core.ConfigCard.CardType.MifareClassic1K:
+                case ELBETO.UniversalProgrammer.Core.ConfigCard.CardType.MifareClassic4K:
                     this.lblFileSector.Text = "Sector:";
                     this.lblSector.Text = Map.Sector.ToString();
                     this.lblKeyType.Text = Map.MifareKey.ToString();
                     break;
-                case ELBETO.UniversalProgrammer.Core.ConfigCard.CardType.DESFIRE:
-                case ELBETO.UniversalProgrammer.Core.ConfigCard.CardType.CORALIZED_DESFIRE:
+                case ELBETO.UniversalProgrammer.Core.ConfigCard.CardType.MifareDESFireEV1_2K:
+                case ELBETO.UniversalProgrammer.Core.ConfigCard.CardType.MifareDESFireEV1_8K:
                     this.lblFileSector.Text = "File Num:";
                     this.lblSector.Text = Map.FileNumber.ToString();
                     this.lblKeyType.Text = Map.DESFireFreeFileAccess ? "Free File Access" : Map.DESFireKey.ToString();

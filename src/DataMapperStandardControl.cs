@@ -87,7 +87,7 @@ namespace ELBETO.UniversalProgrammer.ReaderConfig.DataMapper {
 						_result = gen.GenerateCard(ReaderConfigPluginManager.Instance.DataManager, NumberOfCredits);
 					} catch (Exception ex) {
 						Logging.Instance.LogException(this, TraceEventType.Error, ex);
-						_result = CardProgrammingResult.GeneralError;
+						_result = CardProgrammingResult.Exception;
 					} finally {
 						// close the busy dialog
 						this.Invoke(new MethodInvoker(() => {
@@ -106,11 +106,11 @@ namespace ELBETO.UniversalProgrammer.ReaderConfig.DataMapper {
 
 				// report result, etc...
 				switch (_result) {
-					case CardProgrammingResult.ConfigCardNotFound:
+					case CardProgrammingResult.CardNotOnReader:
 						XtraMessageBox.Show(Properties.Resources.ConfigCardNotOnReader, Properties.Resources.TitleConfigCardError, MessageBoxButtons.OK, MessageBoxIcon.Error);
 						return false;
-					case CardProgrammingResult.Unknown:
-					case CardProgrammingResult.GeneralError:
+					case CardProgrammingResult.UnknownReason:
+					case CardProgrammingResult.Exception:
 						XtraMessageBox.Show(Properties.Resources.ConfigCardUnknownError, Properties.Resources.TitleConfigCardError, MessageBoxButtons.OK, MessageBoxIcon.Error);
 						return false;
 					case CardProgrammingResult.CommunicationError:
@@ -119,10 +119,10 @@ namespace ELBETO.UniversalProgrammer.ReaderConfig.DataMapper {
 					case CardProgrammingResult.JcopAppletUpdateError:
 						XtraMessageBox.Show(Properties.Resources.JcopAppletUpdateError, Properties.Resources.TitleEliteCardError, MessageBoxButtons.OK, MessageBoxIcon.Error);
 						return false;
-					case CardProgrammingResult.SAMKeyNotPresent:
+					case CardProgrammingResult.MissingKeyOrCreditOnEncoderError:
 						XtraMessageBox.Show(Properties.Resources.MissingKeyOrCreditOnEncoderError, Properties.Resources.TitleEliteCardError, MessageBoxButtons.OK, MessageBoxIcon.Error);
 						return false;
-					case CardProgrammingResult.SecureChannelCreationFailure:
+					case CardProgrammingResult.SecureChannelError:
 						XtraMessageBox.Show(Properties.Resources.SecureChannelError, Properties.Resources.TitleEliteCardError, MessageBoxButtons.OK, MessageBoxIcon.Error);
 						return false;
 					case CardProgrammingResult.Success:
@@ -319,7 +319,7 @@ namespace ELBETO.UniversalProgrammer.ReaderConfig.DataMapper {
 
 	public class CustomOption {
 		public string Description { get; set; }
-		public ElbetoGlobal.Smartcard.Reader.Artemis.Configuration.ConfigurationItem ConfigItem { get; set; }
+		public QuaroFen.Smartcard.Reader.Artemis.Configuration.ConfigurationItem ConfigItem { get; set; }
 
 		public override string ToString() {
 			return Description;

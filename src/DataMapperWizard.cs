@@ -52,7 +52,7 @@ namespace ELBETO.UniversalProgrammer.ReaderConfig.DataMapper
             this.ddlDivAlgo.SelectedIndex = 0;
 
             //default file communication mode to plain text
-            this.ddlFileTransmissionType.SelectedIndex = 1;
+            this.ddlFileTransmissionType.SelectedIndex = 0;
 
             AyncCustomKeyBind();
 

@@ -60,13 +60,13 @@ namespace ELBETO.UniversalProgrammer.ReaderConfig.DataMapper
                     try
                     {
                         // Both combo boxes must have a selection here; a null SelectedItem throws,
-                        // which the catch turns into Unspecified_Error.
+                        // which the catch turns into Exception.
                         _result = generator.GenerateCard(ReaderConfigPluginManager.Instance.DataManager, ddlCurrentSNMPKeys.SelectedItem.ToString(), ddlNewSNMPKeys.SelectedItem.ToString(), NumberOfCredits);
                     }
                     catch (Exception ex)
                     {
                         Logging.Instance.LogException(this, TraceEventType.Error, ex);
-                        _result = CardProgrammingResult.Unspecified_Error;
+                        _result = CardProgrammingResult.Exception;
                     }
                     finally
                     {
@@ -90,28 +90,28 @@ namespace ELBETO.UniversalProgrammer.ReaderConfig.DataMapper
                 }
                 switch (_result)
                 {
-                    case CardProgrammingResult.Not_On_Reader:
+                    case CardProgrammingResult.CardNotOnReader:
                         {
                             XtraMessageBox.Show(ELBETO.UniversalProgrammer.ReaderConfig.DataMapper.Properties.Resources.EliteCardNotOnReader, ELBETO.UniversalProgrammer.ReaderConfig.DataMapper.Properties.Resources.TitleEliteCardError, System.Windows.Forms.MessageBoxButtons.OK, System.Windows.Forms.MessageBoxIcon.Error);
                             return false;
                         }
-                    case CardProgrammingResult.Unspecified_Error:
-                    case CardProgrammingResult.Unknown:
+                    case CardProgrammingResult.Exception:
+                    case CardProgrammingResult.UnknownReason:
                         {
                             XtraMessageBox.Show(ELBETO.UniversalProgrammer.ReaderConfig.DataMapper.Properties.Resources.EliteCardUnknownError, ELBETO.UniversalProgrammer.ReaderConfig.DataMapper.Properties.Resources.TitleEliteCardError, System.Windows.Forms.MessageBoxButtons.OK, System.Windows.Forms.MessageBoxIcon.Error);
                             return false;
                         }
-                    case CardProgrammingResult.Card_Communication_Error:
+                    case CardProgrammingResult.CommunicationError:
                         {
                             XtraMessageBox.Show(ELBETO.UniversalProgrammer.ReaderConfig.DataMapper.Properties.Resources.EliteCardCommunicationError, ELBETO.UniversalProgrammer.ReaderConfig.DataMapper.Properties.Resources.TitleEliteCardError, System.Windows.Forms.MessageBoxButtons.OK, System.Windows.Forms.MessageBoxIcon.Error);
                             return false;
                         }
-                    case CardProgrammingResult.Applet_Update_Error:
+                    case CardProgrammingResult.JcopAppletUpdateError:
                         {
                             XtraMessageBox.Show(ELBETO.UniversalProgrammer.ReaderConfig.DataMapper.Properties.Resources.JcopAppletUpdateError, ELBETO.UniversalProgrammer.ReaderConfig.DataMapper.Properties.Resources.TitleEliteCardError, System.Windows.Forms.MessageBoxButtons.OK, System.Windows.Forms.MessageBoxIcon.Error);
                             return false;
                         }
-                    case CardProgrammingResult.Missing_Key_Or_Credit:
+                    case CardProgrammingResult.MissingKeyOrCreditOnEncoderError:
                         {
                             XtraMessageBox.Show(ELBETO.UniversalProgrammer.ReaderConfig.DataMapper.Properties.Resources.MissingKeyOrCreditOnEncoderError, ELBETO.UniversalProgrammer.ReaderConfig.DataMapper.Properties.Resources.TitleEliteCardError, System.Windows.Forms.MessageBoxButtons.OK, System.Windows.Forms.MessageBoxIcon.Error);
                             return false;
