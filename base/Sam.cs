@@ -42,7 +42,7 @@ namespace ELBETO.UniversalProgrammer.Base
             _keyData = keyData;
         }
 
-        public AuthenticatedSam GetSam(string engineId)
+        internal AuthenticatedSam GetSam(string engineId)
         {
             XElement sam = _keyData.Elements("Sam").FirstOrDefault(s => (string)s.Attribute("EngineId") == engineId);
             return new AuthenticatedSam(engineId, sam == null ? null : (string)sam.Attribute("SecureChannelKey"));
@@ -53,7 +53,7 @@ namespace ELBETO.UniversalProgrammer.Base
     {
         private readonly string _secureChannelKey;
 
-        public AuthenticatedSam(string engineId, string secureChannelKey)
+        internal AuthenticatedSam(string engineId, string secureChannelKey)
         {
             EngineID = engineId;
             _secureChannelKey = secureChannelKey;

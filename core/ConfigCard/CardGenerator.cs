@@ -51,12 +51,12 @@ namespace ELBETO.UniversalProgrammer.Core.ConfigCard
         {
             try
             {
+                SamAuthentication.SetCurrentReader(dataManager.SamAuthManager, _readerName);
                 _keyManager = dataManager.KeyManager;
-                _engineId = SamManager.GetSamEngineID(_readerName);
+                _engineId = SamAuthentication.CurrentSam.EngineID;
                 _keyOids.Clear();
                 XElement card = buildCard();
 
-                SamAuthentication.SetCurrentReader(dataManager.SamAuthManager, _readerName);
                 using (Dispatcher dispatcher = DispatcherFactory.BuildDispatcher(_readerName))
                 using (ArtemisSam sam = dispatcher.GetArtemisSam())
                 using (ConfigCardProgrammer programmer = new ConfigCardProgrammer(sam))
