@@ -39,12 +39,14 @@ namespace ELBETO.UniversalProgrammer.Core.ConfigCard
             return key.OID;
         }
 
-        protected string CustomKeyOid(Key key, int keyType)
+        /// <summary>
+        /// A data map's auth key must be one of the SAM's custom keys of its type.
+        /// </summary>
+        protected void RequireCustomKey(Key key, int keyType)
         {
             if (key == null || !_keyManager.GetCustomKeys(_engineId, keyType).Contains(key))
                 throw new KeyNotFoundException(key == null ? "no key" : key.KeyLabel);
             _keyOids.Add(key.OID);
-            return key.OID;
         }
 
         protected CardProgrammingResult WriteCard(IDataManager dataManager, Func<XElement> buildCard)

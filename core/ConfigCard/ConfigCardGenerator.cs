@@ -72,7 +72,7 @@ namespace ELBETO.UniversalProgrammer.Core.ConfigCard
             if (map == null)
                 return null;
             bool mifare = map.CardType == CardType.MifareClassic1K || map.CardType == CardType.MifareClassic4K;
-            CustomKeyOid(map.AuthKey, mifare ? MifareCustomKeyType : DESFireCustomKeyType);
+            RequireCustomKey(map.AuthKey, mifare ? MifareCustomKeyType : DESFireCustomKeyType);
             XDocument xml = new XDocument();
             using (var writer = xml.CreateWriter())
             {

@@ -79,11 +79,7 @@ namespace DevExpress.XtraEditors.Controls
 
         public int Count => items.Count;
 
-        public object this[int index]
-        {
-            get { return items[index]; }
-            set { items[index] = value; OnChanged(); }
-        }
+        public object this[int index] => items[index];
 
         public int Add(object item)
         {
