@@ -53,6 +53,7 @@ namespace ELBETO.UniversalProgrammer.ReaderConfig.DataMapper
 
             //default file communication mode to plain text
             this.ddlFileTransmissionType.SelectedIndex = 0;
+            this.ddlCardType.SelectedIndex = this.ddlDESFireKey.SelectedIndex = this.ddlMifareKey.SelectedIndex = this.ddlSTX.SelectedIndex = this.ddlETX.SelectedIndex = 0;
 
             AyncCustomKeyBind();
 

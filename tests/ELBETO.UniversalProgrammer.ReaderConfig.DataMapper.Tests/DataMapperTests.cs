@@ -129,7 +129,7 @@ namespace ELBETO.UniversalProgrammer.ReaderConfig.DataMapper.Tests
             WhenShown<DataMapperWizard>(w =>
             {
                 Next(w);
-                Combo(w, "ddlCardType").SelectedIndex = 0;
+                Assert.Equal("MIFARE Classic 1K", Combo(w, "ddlCardType").Text);
                 Next(w);
                 Assert.Equal("wizardPageMifareAppProperties", Page(w));
                 Assert.Equal(15m, Find<SpinEdit>(w, "spinSector").Properties.MaxValue);
@@ -142,7 +142,6 @@ namespace ELBETO.UniversalProgrammer.ReaderConfig.DataMapper.Tests
                 Find<SpinEdit>(w, "spinSector").Text = "20";
                 Find<SpinEdit>(w, "spinSectorsToRead").Text = "2";
                 Find<SpinEdit>(w, "spinMifareOffset").Text = "5";
-                Combo(w, "ddlMifareKey").SelectedIndex = 1;
                 Combo(w, "ddlAuthKeyMifare").SelectedIndex = 1;
                 Next(w);
                 Click(w, "btnAddField");
@@ -158,10 +157,12 @@ namespace ELBETO.UniversalProgrammer.ReaderConfig.DataMapper.Tests
             Assert.Equal(20, map.Sector);
             Assert.Equal(2, map.SectorsToRead);
             Assert.Equal(5, map.DataOffset);
-            Assert.Equal(MifareKeyType.KeyB, map.MifareKey);
+            Assert.Equal(MifareKeyType.KeyA, map.MifareKey);
             Assert.Equal(Oid("0802"), map.AuthKey.OID);
             Assert.Single(map.DataFields);
             Assert.Equal(MapOutputFormat.DEFAULT_RAW, map.OutputFormat);
+            Assert.Equal(TransmissionBitType.None, map.STXBitType);
+            Assert.Equal(TransmissionBitType.None, map.ETXBitType);
         }
 
         [Fact]
