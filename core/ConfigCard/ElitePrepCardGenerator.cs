@@ -15,10 +15,11 @@ namespace ELBETO.UniversalProgrammer.Core.ConfigCard
 
         public CardProgrammingResult GenerateCard(IDataManager dataManager, string currentAdminKey, string newAdminKey, int numberOfCredits)
         {
-            return WriteCard(dataManager, () => new XElement("ElitePrepCard",
+            CardProgrammingResult result = WriteCard(dataManager, () => new XElement("ElitePrepCard",
                 new XAttribute("Credits", numberOfCredits),
                 new XElement("CurrentAdminKey", new XAttribute("Oid", KeyOid(currentAdminKey, SnmpAdminKey))),
                 new XElement("NewAdminKey", new XAttribute("Oid", KeyOid(newAdminKey, SnmpAdminKey)))));
+            return result == CardProgrammingResult.SecureChannelError ? CardProgrammingResult.CommunicationError : result;
         }
 
         public static List<string> GetSnmpKeyConfigurations(string engineId, IKeyManager keyManager)

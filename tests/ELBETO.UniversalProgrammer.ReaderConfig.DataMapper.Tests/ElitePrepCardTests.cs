@@ -35,7 +35,11 @@ namespace ELBETO.UniversalProgrammer.ReaderConfig.DataMapper.Tests
             Assert.False(panel.ProgramConfigCard(TestReader.Name, 1));
             System.IO.File.Delete(Reader.CardFile);
             Assert.False(panel.ProgramConfigCard(TestReader.Name, 1));
-            Assert.Equal(new[] { Resources.MissingKeyOrCreditOnEncoderError, Resources.EliteCardNotOnReader }, Messages);
+            new XElement("Card").Save(Reader.CardFile);
+            Reader.EditSam(sam => sam.SetAttributeValue("SecureChannelKey", "00"));
+            Assert.False(panel.ProgramConfigCard(TestReader.Name, 1));
+            Assert.False(Reader.Card.HasElements);
+            Assert.Equal(new[] { Resources.MissingKeyOrCreditOnEncoderError, Resources.EliteCardNotOnReader, Resources.EliteCardCommunicationError }, Messages);
         }
     }
 }
