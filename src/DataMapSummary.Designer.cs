@@ -74,8 +74,7 @@ namespace ELBETO.UniversalProgrammer.ReaderConfig.DataMapper
                 this.lblAppID.Text = Map.AID.ToString("X6");
             else
                 this.lblAppID.Text = Map.AID.ToString("X4");
-            if (Map.AuthKey != null)
-                this.lblAuthKey.Text = Map.AuthKey.KeyLabel;
+            this.lblAuthKey.Text = Map.AuthKey != null ? Map.AuthKey.KeyLabel : string.Empty;
             this.lblSTX.Text = ELBETO.UniversalProgrammer.Core.ConfigCard.DataMap.GetTransmissionBitTypeShortFriendlyName(Map.STXBitType);
             this.lblETX.Text = ELBETO.UniversalProgrammer.Core.ConfigCard.DataMap.GetTransmissionBitTypeShortFriendlyName(Map.ETXBitType);
             switch (Map.CardType)

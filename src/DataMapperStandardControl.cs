@@ -144,8 +144,12 @@ namespace ELBETO.UniversalProgrammer.ReaderConfig.DataMapper {
 			try {
 				// Entries are separated by the delimiter and each holds a name, the equals token
 				// and a value, e.g. "snmp======K1|||||MapOne======<xml>". Empty entries are
-				// dropped, so the empty slot written for a missing map is skipped.
+				// dropped, so the empty slot written for a missing map is skipped; both maps are
+				// cleared first, so a map missing from the text is not kept from before.
 				string[] vars = Configuration.Split(new string[] { _delimiter }, StringSplitOptions.RemoveEmptyEntries);
+				_map1 = _map2 = null;
+				dataMapSummary1.SetDataMap(_map1);
+				dataMapSummary2.SetDataMap(_map2);
 
 				// go through the variables one at a time
 				foreach (string var in vars) {
@@ -205,11 +209,12 @@ namespace ELBETO.UniversalProgrammer.ReaderConfig.DataMapper {
 			sets.Indent = false;
 			sets.OmitXmlDeclaration = false;
 
-			// snmp
-			savebuilder.Append(_snmpKey);
-			savebuilder.Append(_equals);
-			// Throws when no key is selected, and this method does not catch it.
-			savebuilder.Append(ddlSnmpAuthKey.SelectedItem.ToString());
+			// snmp, left out when no key is selected
+			if (ddlSnmpAuthKey.SelectedItem != null) {
+				savebuilder.Append(_snmpKey);
+				savebuilder.Append(_equals);
+				savebuilder.Append(ddlSnmpAuthKey.SelectedItem.ToString());
+			}
 			savebuilder.Append(_delimiter);
 
 			// map one
@@ -262,7 +267,7 @@ namespace ELBETO.UniversalProgrammer.ReaderConfig.DataMapper {
 			// only let switch if there are keys
 			if (snmpKeys.Count > 0) {
 				ddlSnmpAuthKey.SelectedIndex = 0;
-				if (currSel != null)
+				if (currSel != null && snmpKeys.Contains(currSel))
 					ddlSnmpAuthKey.SelectedItem = currSel;
 			}
 		}

@@ -394,7 +394,11 @@ namespace ELBETO.UniversalProgrammer.ReaderConfig.DataMapper
             this.spinMifareOffset.Properties.Buttons.AddRange(new DevExpress.XtraEditors.Controls.EditorButton[] {
             new DevExpress.XtraEditors.Controls.EditorButton()});
             this.spinMifareOffset.Properties.Mask.EditMask = resources.GetString("spinMifareOffset.Properties.Mask.EditMask");
-            this.spinMifareOffset.Properties.MaxLength = 256;
+            this.spinMifareOffset.Properties.MaxValue = new decimal(new int[] {
+            256,
+            0,
+            0,
+            0});
             // 
             // spinSectorsToRead
             // 

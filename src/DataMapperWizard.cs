@@ -196,8 +196,9 @@ namespace ELBETO.UniversalProgrammer.ReaderConfig.DataMapper
                         this.ddlFileTransmissionType.SelectedIndex = Map.ClearTextFileTransmission ? 0 : 1;
                         break;
                 }
-                // Fields are appended to any already in the list, not replacing them.
-                this._dataFields.AddRange(Map.DataFields);
+                // Copies of the fields are appended to any already in the list, not replacing
+                // them, so grid edits leave the map's own fields as they were until Finish.
+                this._dataFields.AddRange(Map.DataFields.Select(f => f.Clone()));
                 this.BindDataFieldGrid();
 
                 this.ddlOutputFormat.SelectedItem = Map.OutputFormat;

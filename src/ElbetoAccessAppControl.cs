@@ -252,11 +252,14 @@ namespace ELBETO.UniversalProgrammer.ReaderConfig.DataMapper
         {
             StringBuilder s = new StringBuilder();
 
-            s.Append("snmp");
-            s.Append(_equals);
-            // Throws if no administration key is selected.
-            s.Append(ddlSnmpAuthKey.SelectedItem.ToString());
-            s.Append(_delimiter);
+            // Left out if no administration key is selected.
+            if (ddlSnmpAuthKey.SelectedItem != null)
+            {
+                s.Append("snmp");
+                s.Append(_equals);
+                s.Append(ddlSnmpAuthKey.SelectedItem.ToString());
+                s.Append(_delimiter);
+            }
 
             foreach (ConfigurationKeyTypeItem item in _selectedItems)
             {
@@ -285,7 +288,7 @@ namespace ELBETO.UniversalProgrammer.ReaderConfig.DataMapper
             {
                 ddlSnmpAuthKey.SelectedIndex = 0;
 
-                if (selecteValue != null)
+                if (selecteValue != null && adminKeys.Contains(selecteValue))
                     ddlSnmpAuthKey.SelectedItem = selecteValue;
             }
 

@@ -178,20 +178,26 @@ namespace ELBETO.UniversalProgrammer.ReaderConfig.DataMapper
         }
 
         /// <summary>
-        /// Produces the format LoadConfiguration reads, e.g. "curr=A|new=B|"; throws if either
-        /// combo has no selection.
+        /// Produces the format LoadConfiguration reads, e.g. "curr=A|new=B|"; a combo with no
+        /// selection is left out.
         /// </summary>
         string IReaderConfigPlugin.SaveConfiguration()
         {
             StringBuilder result = new StringBuilder();
-            result.Append("curr");
-            result.Append(_equals);
-            result.Append(ddlCurrentSNMPKeys.SelectedItem.ToString());
-            result.Append(_delimiter);
-            result.Append("new");
-            result.Append(_equals);
-            result.Append(ddlNewSNMPKeys.SelectedItem.ToString());
-            result.Append(_delimiter);
+            if (ddlCurrentSNMPKeys.SelectedItem != null)
+            {
+                result.Append("curr");
+                result.Append(_equals);
+                result.Append(ddlCurrentSNMPKeys.SelectedItem.ToString());
+                result.Append(_delimiter);
+            }
+            if (ddlNewSNMPKeys.SelectedItem != null)
+            {
+                result.Append("new");
+                result.Append(_equals);
+                result.Append(ddlNewSNMPKeys.SelectedItem.ToString());
+                result.Append(_delimiter);
+            }
             return result.ToString();
         }
         #endregion
@@ -218,8 +224,8 @@ namespace ELBETO.UniversalProgrammer.ReaderConfig.DataMapper
                 // value is still in the new list.
                 ddlCurrentSNMPKeys.SelectedIndex = 0;
                 ddlNewSNMPKeys.SelectedIndex = 0;
-                if(currentAlgo != null) ddlCurrentSNMPKeys.SelectedItem = currentAlgo;
-                if(newAlgo != null) ddlNewSNMPKeys.SelectedItem = newAlgo;
+                if(currentAlgo != null && algorithms.Contains(currentAlgo)) ddlCurrentSNMPKeys.SelectedItem = currentAlgo;
+                if(newAlgo != null && algorithms.Contains(newAlgo)) ddlNewSNMPKeys.SelectedItem = newAlgo;
             }
         }
     }

@@ -357,26 +357,36 @@ namespace ELBETO.UniversalProgrammer.ReaderConfig.DataMapper
 
         /// <summary>
         /// Writes the three dropdown selections in a fixed order, with a trailing delimiter that
-        /// LoadConfiguration drops through RemoveEmptyEntries.
+        /// LoadConfiguration drops through RemoveEmptyEntries. A dropdown with no selection is
+        /// left out.
         /// </summary>
         public string SaveConfiguration()
         {
             StringBuilder saveString = new StringBuilder();
 
-            saveString.Append("cardAuth");
-            saveString.Append(EQUALS);
-            saveString.Append(ddlCardAuthKey.SelectedItem.ToString());
-            saveString.Append(DELIMITER);
+            if (ddlCardAuthKey.SelectedItem != null)
+            {
+                saveString.Append("cardAuth");
+                saveString.Append(EQUALS);
+                saveString.Append(ddlCardAuthKey.SelectedItem.ToString());
+                saveString.Append(DELIMITER);
+            }
 
-            saveString.Append("currReaderAuth");
-            saveString.Append(EQUALS);
-            saveString.Append(ddlCurrentReaderAuthKey.SelectedItem.ToString());
-            saveString.Append(DELIMITER);
+            if (ddlCurrentReaderAuthKey.SelectedItem != null)
+            {
+                saveString.Append("currReaderAuth");
+                saveString.Append(EQUALS);
+                saveString.Append(ddlCurrentReaderAuthKey.SelectedItem.ToString());
+                saveString.Append(DELIMITER);
+            }
 
-            saveString.Append("newReaderAuth");
-            saveString.Append(EQUALS);
-            saveString.Append(ddlNewReaderAuthKey.SelectedItem.ToString());
-            saveString.Append(DELIMITER);
+            if (ddlNewReaderAuthKey.SelectedItem != null)
+            {
+                saveString.Append("newReaderAuth");
+                saveString.Append(EQUALS);
+                saveString.Append(ddlNewReaderAuthKey.SelectedItem.ToString());
+                saveString.Append(DELIMITER);
+            }
 
             return saveString.ToString();
         }
@@ -430,9 +440,9 @@ namespace ELBETO.UniversalProgrammer.ReaderConfig.DataMapper
                 ddlCurrentReaderAuthKey.SelectedIndex = 0;
                 ddlNewReaderAuthKey.SelectedIndex = 0;
 
-                if (selectedCardAuthKey != null) ddlCardAuthKey.SelectedItem = selectedCardAuthKey;
-                if (selectedCurrentReaderAuthKey != null) ddlCurrentReaderAuthKey.SelectedItem = selectedCurrentReaderAuthKey;
-                if (selectedNewReaderAuthKey != null) ddlNewReaderAuthKey.SelectedItem = selectedNewReaderAuthKey;
+                if (selectedCardAuthKey != null && validKeys.Contains(selectedCardAuthKey)) ddlCardAuthKey.SelectedItem = selectedCardAuthKey;
+                if (selectedCurrentReaderAuthKey != null && validKeys.Contains(selectedCurrentReaderAuthKey)) ddlCurrentReaderAuthKey.SelectedItem = selectedCurrentReaderAuthKey;
+                if (selectedNewReaderAuthKey != null && newKeys.Contains(selectedNewReaderAuthKey)) ddlNewReaderAuthKey.SelectedItem = selectedNewReaderAuthKey;
             }
 
         }

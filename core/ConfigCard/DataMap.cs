@@ -105,5 +105,10 @@ namespace ELBETO.UniversalProgrammer.Core.ConfigCard
                 }
             }
         }
+
+        public DataField Clone()
+        {
+            return (DataField)MemberwiseClone();
+        }
     }
 }

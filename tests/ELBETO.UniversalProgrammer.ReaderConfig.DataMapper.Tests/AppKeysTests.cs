@@ -57,6 +57,9 @@ namespace ELBETO.UniversalProgrammer.ReaderConfig.DataMapper.Tests
             Assert.Equal(new[] { "Site A [iCLASS]", "Standard [Seos]" }, Listed(second, "listSelected"));
             Assert.DoesNotContain("Site A [iCLASS]", Listed(second, "listAvailable"));
             Assert.Equal("Site A", Combo(second, "ddlSnmpAuthKey").SelectedItem);
+
+            Reader.EditSam(sam => sam.SetAttributeValue("EngineId", "ENGINE-WITHOUT-KEYS"));
+            Assert.Equal("", ((IReaderConfigPlugin)Open(new ElbetoAccessAppControl())).SaveConfiguration());
         }
 
         [Fact]

@@ -230,10 +230,13 @@ namespace ELBETO.UniversalProgrammer.ReaderConfig.DataMapper.Tests
             {
                 Next(wizard, 2);
                 Find<TextEdit>(wizard, "txtAppIdDESFire").Text = "123456";
+                Next(wizard);
+                ((DataField)Grid(wizard, "gridDataFields").GetRow(0)).Length = 99;
                 Click(wizard, "btnCancel");
             });
             Click(panel, "btnDM1");
             Assert.Equal("0000FF", Summary(panel, "dataMapSummary1", "lblAppID"));
+            Assert.Contains("<Length>26</Length>", ((IReaderConfigPlugin)panel).SaveConfiguration());
         }
 
         [Fact]
@@ -264,6 +267,15 @@ namespace ELBETO.UniversalProgrammer.ReaderConfig.DataMapper.Tests
             Assert.Equal("1234", Summary(second, "dataMapSummary1", "lblAppID"));
             Assert.Equal("MIFARE Classic 1K", Summary(second, "dataMapSummary1", "lblCardType"));
             Assert.Equal("00A1B2", Summary(second, "dataMapSummary2", "lblAppID"));
+
+            Assert.True(((IReaderConfigPlugin)second).LoadConfiguration(DataMapperSetting("Site A", new DataMap { AID = 0x1234 }, null)));
+            Assert.Equal("", Summary(second, "dataMapSummary1", "lblAuthKey"));
+            Assert.Equal(Resources.NoMapDefined, Summary(second, "dataMapSummary2", "lblCardType"));
+            Assert.DoesNotContain("MapTwo", ((IReaderConfigPlugin)second).SaveConfiguration());
+
+            Reader.EditSam(sam => sam.SetAttributeValue("EngineId", "ENGINE-WITHOUT-KEYS"));
+            IReaderConfigPlugin keyless = Open(new DataMapperStandardControl());
+            Assert.True(keyless.LoadConfiguration(keyless.SaveConfiguration()));
         }
 
         [Fact]

@@ -24,6 +24,9 @@ namespace ELBETO.UniversalProgrammer.ReaderConfig.DataMapper.Tests
             Assert.Equal(Oid("0101"), (string)card.Element("CurrentAdminKey").Attribute("Oid"));
             Assert.Equal(Oid("0103"), (string)card.Element("NewAdminKey").Attribute("Oid"));
             Assert.Equal("4", (string)card.Attribute("Credits"));
+
+            Reader.EditSam(sam => sam.SetAttributeValue("EngineId", "ENGINE-WITHOUT-KEYS"));
+            Assert.Equal("", ((IReaderConfigPlugin)Open(new ElitePrepCardControl())).SaveConfiguration());
         }
 
         [Fact]

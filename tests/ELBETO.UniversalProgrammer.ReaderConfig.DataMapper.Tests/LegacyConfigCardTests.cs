@@ -29,6 +29,9 @@ namespace ELBETO.UniversalProgrammer.ReaderConfig.DataMapper.Tests
 
             Assert.Equal(new[] { "quarofen.artemis.cardedge.picopass.hive.xml", "picopassprogrammerapp.hive.xml", "legacyconfigcardprogrammerapp.hive.xml" }, second.AssociatedHiveFiles);
             Assert.False(second.CredentialCounterRequired);
+
+            Reader.EditSam(sam => sam.SetAttributeValue("EngineId", "ENGINE-WITHOUT-KEYS"));
+            Assert.Equal("", Open(new iClassLegacyConfigCardControl()).SaveConfiguration());
         }
 
         [Fact]
