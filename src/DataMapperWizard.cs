@@ -66,8 +66,8 @@ namespace ELBETO.UniversalProgrammer.ReaderConfig.DataMapper
             {
                 // Mifare and DESFire keys are fetched as separate lists, one for each key
                 // dropdown.
-                _keysMifare = new List<Key>(this._keyManager.GetCustomKeys(_encoderInfo.EngineID, 6));
-                _keysDesfire = new List<Key>(this._keyManager.GetCustomKeys(_encoderInfo.EngineID, 16));
+                _keysMifare = new List<Key>(this._keyManager.GetCustomKeys(_encoderInfo.EngineID, ConfigCardGenerator.MifareCustomKeyType));
+                _keysDesfire = new List<Key>(this._keyManager.GetCustomKeys(_encoderInfo.EngineID, ConfigCardGenerator.DESFireCustomKeyType));
 
                 this.ddlAuthKeyDESFire.Properties.Items.AddRange(_keysDesfire);
                 this.ddlAuthKeyMifare.Properties.Items.AddRange(_keysMifare);

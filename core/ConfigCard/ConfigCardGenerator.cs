@@ -10,8 +10,8 @@ namespace ELBETO.UniversalProgrammer.Core.ConfigCard
     /// </summary>
     public class ConfigCardGenerator : CardGenerator
     {
-        private const int MifareCustomKeyType = 6;
-        private const int DESFireCustomKeyType = 16;
+        public const int MifareCustomKeyType = 6;
+        public const int DESFireCustomKeyType = 16;
 
         private static readonly string[,] AppKeys =
         {
