@@ -209,23 +209,23 @@ namespace ELBETO.UniversalProgrammer.ReaderConfig.DataMapper
         private void BindForm()
         {
             // Captured before Clear, which drops the selection.
-            string currentAlgo = (string)ddlCurrentSNMPKeys.SelectedItem;
-            string newAlgo = (string)ddlNewSNMPKeys.SelectedItem;
+            string currentKey = (string)ddlCurrentSNMPKeys.SelectedItem;
+            string newKey = (string)ddlNewSNMPKeys.SelectedItem;
             ddlCurrentSNMPKeys.Properties.Items.Clear();
             ddlNewSNMPKeys.Properties.Items.Clear();
             // Depends on _readerName, so SetCurrentReader should be called before InitializePlugin
             // for the list to match the reader.
-            List<string> algorithms = ElitePrepCardGenerator.GetSnmpKeyConfigurations(SamManager.GetSamEngineID(_readerName), ReaderConfigPluginManager.Instance.DataManager.KeyManager);
-            ddlCurrentSNMPKeys.Properties.Items.AddRange(algorithms);
-            ddlNewSNMPKeys.Properties.Items.AddRange(algorithms);
-            if(algorithms.Count > 0)
+            List<string> snmpKeys = ElitePrepCardGenerator.GetSnmpKeyConfigurations(SamManager.GetSamEngineID(_readerName), ReaderConfigPluginManager.Instance.DataManager.KeyManager);
+            ddlCurrentSNMPKeys.Properties.Items.AddRange(snmpKeys);
+            ddlNewSNMPKeys.Properties.Items.AddRange(snmpKeys);
+            if(snmpKeys.Count > 0)
             {
                 // Index 0 is a fallback; the assignments below replace it only when the earlier
                 // value is still in the new list.
                 ddlCurrentSNMPKeys.SelectedIndex = 0;
                 ddlNewSNMPKeys.SelectedIndex = 0;
-                if(currentAlgo != null && algorithms.Contains(currentAlgo)) ddlCurrentSNMPKeys.SelectedItem = currentAlgo;
-                if(newAlgo != null && algorithms.Contains(newAlgo)) ddlNewSNMPKeys.SelectedItem = newAlgo;
+                if(currentKey != null && snmpKeys.Contains(currentKey)) ddlCurrentSNMPKeys.SelectedItem = currentKey;
+                if(newKey != null && snmpKeys.Contains(newKey)) ddlNewSNMPKeys.SelectedItem = newKey;
             }
         }
     }
