@@ -180,7 +180,7 @@ namespace ELBETO.UniversalProgrammer.ReaderConfig.DataMapper
 
                             // The scan is needed only to select the card for this session; its
                             // result is not used.
-                            CardInfo ci = prog.ScanFieldForCard();
+                            prog.ScanFieldForCard();
                         }
                         catch (ArtemisMessageException ex)
                         {
